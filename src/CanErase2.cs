@@ -19,6 +19,7 @@ public class CanErase2 : MonoBehaviour {
 	// Use this for initialization
 	void Start ()
 	{
+		render = GetComponent<SpriteRenderer>();
 	}
 	
 	/// <summary>

@@ -18,6 +18,7 @@ public abstract class CanEraseable : MonoBehaviour {
 	// Use this for initialization
 	void Start ()
 	{
+		render = GetComponent<SpriteRenderer>();
 	}
 	
 	public void setCanClear(bool bo)

@@ -38,7 +38,7 @@ public class GameManager : MonoBehaviour {
 	/// gone.
 	/// </summary>
 	public static void loadScreen(string Name){
-		nextLevelname = Name;
+		Loading.screenName = Name;
 		Application.LoadLevel ("Loading");
 	}
 

@@ -1,0 +1,290 @@
+using UnityEngine;
+using Xunit;
+
+public class PaintTests : Scene
+{
+	static readonly Color Clear = new Color(1, 0, 0, 0);
+
+	static bool Red(Color c) => c.r == 1 && c.g == 0 && c.a == 1;
+	static bool Washed(Color c) => c.a == 0.002f;
+
+	/// <summary>The face: FillSoapSuds and CanErase on one sprite, as the bathing scene joins them.</summary>
+	static FillSoapSuds Face(int size, Color cover)
+	{
+		var fill = Add<SpriteRenderer>("Face").gameObject.AddComponent<FillSoapSuds>();
+		fill.coverTex = Tex(size, size, cover);
+		fill.particle = Make("Suds");
+		fill.gameObject.AddComponent<CanErase>();
+		return fill;
+	}
+
+	/// <summary>A tool the pointer can hold, with its animator and a child particle system.</summary>
+	static T Tool<T>(string name, Vector3 at, float size = 0.4f) where T : MonoBehaviour, new()
+	{
+		var tool = Hit(Add<T>(name, at), size, size);
+		tool.gameObject.AddComponent<Animator>();
+		Add<ParticleSystem>("Particles", at, tool.gameObject);
+		return tool;
+	}
+
+	static Soap SoapOn(FillSoapSuds face, Vector3 at)
+	{
+		var soap = Tool<Soap>("Soap", at);
+		soap.fillColor = face;
+		soap.animatorEyeLeft = Anim("EyeLeft");
+		soap.animatorEyeRight = Anim("EyeRight");
+		return soap;
+	}
+
+	static void Release(int frames = 1)
+	{
+		Engine.Release();
+		Engine.Frame(frames);
+	}
+
+	[Fact]
+	public void B1_soap_paints_the_cover_along_its_path_plays_bubbles_on_contact_and_glides_home()
+	{
+		Cam();
+		var face = Face(200, Color.red);
+		var soap = SoapOn(face, new Vector3(-0.5f, 0));
+		Hit(Make("Cheek").transform, 0.2f, 0.2f);
+		var bubbles = soap.GetComponentInChildren<ParticleSystem>();
+		Engine.Frame();
+		Engine.PressAndMove(new Vector3(-0.5f, 0), new Vector3(0.5f, 0), 10);
+		Assert.Equal("EyeLeftClose", soap.animatorEyeLeft.stateName);
+		Assert.True(bubbles.isPlaying);
+		Release();
+		Assert.Equal("EyeRightAction", soap.animatorEyeRight.stateName);
+
+		// The pointer went from pixel (35, 85) to (135, 85): painted within 31 px, nowhere else.
+		Texture2D painted = FillColor.eraseTex;
+		Assert.Same(painted, face.GetComponent<SpriteRenderer>().sprite.texture);
+		Assert.True(Red(painted.GetPixel(85, 85)) && Red(painted.GetPixel(160, 85)) && Red(painted.GetPixel(85, 114)));
+		Assert.True(Washed(painted.GetPixel(85, 130)) && Washed(painted.GetPixel(175, 85)) && Washed(painted.GetPixel(20, 20)));
+
+		Engine.Frame(60);
+		Assert.Equal(new Vector3(-0.5f, 0), soap.transform.position);
+		Assert.False(bubbles.isPlaying);
+		Assert.True(Washed(painted.GetPixel(85, 130)));
+	}
+
+	[Fact]
+	public void B1_FillSoapSuds_finishes_only_when_the_painted_samples_are_transparent()
+	{
+		Cam();
+		var face = Face(50, Clear);
+		Tap(SoapOn(face, new Vector3(0.15f, 0.15f)));
+		Assert.Null(face.GetComponent<SpriteRenderer>().sprite);
+		Assert.NotNull(GameObject.Find("Suds(Clone)"));
+
+		Engine.Reset();
+		Cam();
+		face = Face(50, Color.red);
+		Tap(SoapOn(face, new Vector3(0.15f, 0.15f)));
+		Assert.True(Red(FillColor.eraseTex.GetPixel(45, 45)));
+		Assert.NotNull(face.GetComponent<SpriteRenderer>().sprite);
+		Assert.Null(GameObject.Find("Suds(Clone)"));
+	}
+
+	static Shower ShowerOn(FillSoapSuds face, Vector3 at)
+	{
+		var shower = Tool<Shower>("Shower", at);
+		shower.canErase = face.GetComponent<CanErase>();
+		shower.animatorEyeLeft = Anim("EyeLeft");
+		shower.animatorEyeRight = Anim("EyeRight");
+		return shower;
+	}
+
+	[Fact]
+	public void B2_shower_washes_the_painted_face_along_its_path_and_glides_home()
+	{
+		Cam();
+		var face = Face(200, Color.red);
+		var soap = SoapOn(face, new Vector3(-0.5f, 0));
+		var shower = ShowerOn(face, new Vector3(-0.2f, 0, -1));
+		Engine.Frame();
+		Engine.PressAndMove(new Vector3(-0.5f, 0), new Vector3(0.5f, 0), 10);
+		Release(60);
+
+		Engine.PressAndMove(new Vector3(-0.2f, 0), new Vector3(0.2f, 0), 4);
+		var spray = shower.GetComponentInChildren<ParticleSystem>();
+		Assert.True(spray.isPlaying);
+		Assert.Equal("EyeLeftClose", shower.animatorEyeLeft.stateName);
+		Release();
+		Assert.False(spray.isPlaying);
+		Assert.Equal("EyeLeftAction", shower.animatorEyeLeft.stateName);
+
+		// Washed within 51 px of pixels (65, 85) -> (55, 75) -> (95, 75); the rest of the band stays.
+		Assert.True(Washed(FillColor.eraseTex.GetPixel(75, 75)) && Washed(FillColor.eraseTex.GetPixel(130, 100)));
+		Assert.True(Red(FillColor.eraseTex.GetPixel(160, 85)));
+		Assert.NotNull(face.GetComponent<SpriteRenderer>().sprite);
+		Engine.Frame(30);
+		Assert.Equal(new Vector3(-0.2f, 0, -1), shower.transform.position);
+	}
+
+	[Fact]
+	public void B2_CanErase_drops_the_face_sprite_when_every_sample_counts_as_clear()
+	{
+		Cam();
+		var face = Face(50, Color.red);
+		Tap(SoapOn(face, new Vector3(0.15f, 0.15f)));
+		Tap(ShowerOn(face, new Vector3(2.5f, 4.5f)));
+		Assert.Null(face.GetComponent<SpriteRenderer>().sprite);
+	}
+
+	[Fact]
+	public void B3_a_held_tool_washes_and_sends_the_other_tools_home()
+	{
+		Cam();
+		var face = Face(50, Color.red);
+		Tap(SoapOn(face, new Vector3(0.15f, 0.15f)));
+		var cloth = Hit(Add<MoveThing>("Cloth", new Vector3(2, -3)));
+		var sponge = Hit(Add<MoveThing>("Sponge", new Vector3(0.4f, 0.4f)), 0.2f, 0.2f);
+		sponge.erase = cloth.erase = face.GetComponent<CanErase>();
+		sponge.moveThing = new[] { cloth };
+		Engine.Frame();
+		cloth.transform.position = new Vector3(1, -3);
+
+		Tap(sponge);
+		Assert.True(Washed(FillColor.eraseTex.GetPixel(45, 45)));
+		Assert.True(Red(FillColor.eraseTex.GetPixel(0, 0)));
+		Engine.Frame(10);
+		Assert.Equal(new Vector3(2, -3), cloth.transform.position);
+	}
+
+	/// <summary>The mask overlay: ScanMatna and CanErase2 on one 30 x 30 sprite, and the brush that reveals it.</summary>
+	static ChoiQuet Mask(Color cover)
+	{
+		Cam();
+		var mask = Add<SpriteRenderer>("Mask").gameObject.AddComponent<ScanMatna>();
+		mask.coverTex = Tex(30, 30, cover);
+		mask.gameObject.AddComponent<CanErase2>();
+		var brush = Tool<ChoiQuet>("Choi", new Vector3(-0.1f, -0.4f), 0.2f);
+		brush.fillColor = mask;
+		brush.change1 = States("Cheek1");
+		brush.change2 = States("Cheek2");
+		return brush;
+	}
+
+	static Shower2 Shower2On(ChoiQuet brush, Vector3 at)
+	{
+		var shower = Tool<Shower2>("Shower2", at, 0.2f);
+		shower.canErase = brush.fillColor.GetComponent<CanErase2>();
+		shower.animatorEyeLeft = Anim("EyeLeft");
+		shower.animatorEyeRight = Anim("EyeRight");
+		return shower;
+	}
+
+	[Fact]
+	public void B4_Shower2_washes_the_revealed_mask_along_its_path_and_returns_to_where_it_was_pressed()
+	{
+		var brush = Mask(Color.red);
+		var shower = Shower2On(brush, new Vector3(0.3f, 0.5f));
+		Tap(brush);
+		Assert.True(Red(ScanMatna.eraseTex.GetPixel(3, 3)) && Red(ScanMatna.eraseTex.GetPixel(27, 27)));
+
+		Engine.PressAndMove(new Vector3(0.3f, 0.5f), new Vector3(0.3f, 0.55f), 2);
+		Release();
+		Assert.True(Washed(ScanMatna.eraseTex.GetPixel(5, 5)) && Washed(ScanMatna.eraseTex.GetPixel(5, 25)));
+		Assert.True(Red(ScanMatna.eraseTex.GetPixel(27, 27)));
+		Assert.NotNull(brush.fillColor.GetComponent<SpriteRenderer>().sprite);
+		Engine.Frame(10);
+		Assert.Equal(new Vector3(0.3f, 0.5f), shower.transform.position);
+	}
+
+	[Fact]
+	public void B4_CanErase2_drops_the_mask_sprite_when_every_sample_counts_as_clear()
+	{
+		var brush = Mask(Color.red);
+		var shower = Shower2On(brush, new Vector3(2.5f, 4.5f));
+		Tap(brush);
+		Tap(shower);
+		Assert.Null(brush.fillColor.GetComponent<SpriteRenderer>().sprite);
+	}
+
+	[Fact]
+	public void B5_the_brush_reveals_the_cover_animates_while_moved_and_drops_the_overlay_at_clear()
+	{
+		var brush = Mask(Clear);
+		Engine.Frame();
+		Assert.True(Washed(ScanMatna.eraseTex.GetPixel(15, 15)));
+		Engine.PressAndMove(new Vector3(-0.1f, -0.4f), new Vector3(-0.1f, -0.1f), 3);
+		Assert.Equal(Clear, ScanMatna.eraseTex.GetPixel(15, 15));
+		Assert.Null(brush.fillColor.GetComponent<SpriteRenderer>().sprite);
+		Assert.Equal("ChoiQuet", brush.GetComponent<Animator>().stateName);
+		Assert.Equal(1, brush.change1.state);
+		Release(30);
+		Assert.Equal(0, brush.change2.state);
+		Assert.Equal(new Vector3(-0.1f, -0.4f), brush.transform.position);
+		Assert.Equal("Empty", brush.GetComponent<Animator>().stateName);
+	}
+
+	[Fact]
+	public void B6_the_hand_wipes_copies_of_both_layers_and_returns()
+	{
+		Cam();
+		var layers = new Eraseable[2];
+		for (int i = 0; i < 2; i++)
+		{
+			layers[i] = Add<SpriteRenderer>("Layer" + i).gameObject.AddComponent<Eraseable>();
+			layers[i].GetComponent<SpriteRenderer>().sprite = Sprite(100, 100, Color.red);
+			layers[i].coverTex = Tex(100, 100, Color.white);
+		}
+		Texture2D original = layers[0].GetComponent<SpriteRenderer>().sprite.texture;
+		var hand = Tool<Tay>("Tay", new Vector3(0.65f, -0.65f), 0.2f);
+		hand.eraseable1 = layers[0];
+		hand.eraseable2 = layers[1];
+		hand.change1 = States("Wet1");
+		hand.change2 = States("Wet2");
+		Engine.Frame();
+
+		// The wiped point goes from pixel (50, 50) to (80, 50).
+		Engine.PressAndMove(hand.transform.position, hand.transform.position + new Vector3(0.3f, 0), 2);
+		Assert.Equal(1, hand.change1.state);
+		Release();
+		Assert.Equal(0, hand.change2.state);
+		foreach (Eraseable layer in layers)
+		{
+			Texture2D copy = layer.GetComponent<SpriteRenderer>().sprite.texture;
+			Assert.NotSame(original, copy);
+			Assert.Equal(new Color(1, 1, 1, 0.002f), copy.GetPixel(65, 50));
+			Assert.True(Red(copy.GetPixel(65, 80)));
+		}
+		Assert.True(Red(original.GetPixel(65, 50)));
+		Engine.Frame(30);
+		Assert.Equal(new Vector3(0.65f, -0.65f), hand.transform.position);
+		Assert.Equal("Empty", hand.myAnimator.stateName);
+	}
+
+	[Fact]
+	public void B7_water_fills_down_ten_rows_a_step_and_drains_only_with_checkOut()
+	{
+		var water = Add<SpriteRenderer>("Water");
+		water.sprite = Sprite(4, 20, Color.red);
+		var fill = water.gameObject.AddComponent<CanEraseableOut>();
+		Engine.Frame();
+		Texture2D shown = water.sprite.texture;
+		Assert.Equal(0.002f, shown.GetPixel(0, 19).a);
+
+		fill.downWater();
+		Assert.Equal(1, shown.GetPixel(0, 10).a);
+		Assert.Equal(0.002f, shown.GetPixel(0, 9).a);
+		Engine.Frame(2);
+		Assert.Equal(1, shown.GetPixel(3, 0).a);
+
+		fill.removeWater();
+		Engine.Frame(3);
+		Assert.Equal(1, shown.GetPixel(0, 19).a);
+
+		fill.checkOut = true;
+		fill.removeWater();
+		Assert.Equal(0, shown.GetPixel(0, 10).a);
+		Assert.Equal(1, shown.GetPixel(0, 9).a);
+		Engine.Frame(2);
+		Assert.Equal(0, shown.GetPixel(0, 0).a);
+		fill.downWater();
+		Engine.Frame(3);
+		Assert.Equal(0, shown.GetPixel(0, 19).a);
+	}
+}
