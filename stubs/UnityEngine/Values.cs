@@ -46,8 +46,6 @@ namespace UnityEngine
 
 		public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
 
-		public static float Dot(Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
-
 		/// <summary>Steps at most maxDistanceDelta towards target and lands on it exactly once within reach.</summary>
 		public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta)
 		{
@@ -78,8 +76,6 @@ namespace UnityEngine
 	{
 		/// <summary>Kept as Euler angles in degrees; nothing here rotates positions.</summary>
 		public Vector3 eulerAngles;
-
-		public static Quaternion identity => new Quaternion();
 
 		public static Quaternion Euler(Vector3 euler) => new Quaternion { eulerAngles = euler };
 	}
