@@ -204,19 +204,31 @@ public class PaintTests : Scene
 	}
 
 	[Fact]
-	public void B5_the_brush_reveals_the_cover_animates_while_moved_and_drops_the_overlay_at_clear()
+	public void B5_the_brush_reveals_the_cover_along_its_path_animates_while_moved_and_drops_the_overlay_at_clear()
 	{
 		var brush = Mask(Clear);
+		var home = new Vector3(-0.25f, -0.55f);
+		brush.transform.position = home;
 		Engine.Frame();
-		Assert.True(Washed(ScanMatna.eraseTex.GetPixel(15, 15)));
-		Engine.PressAndMove(new Vector3(-0.1f, -0.4f), new Vector3(-0.1f, -0.1f), 3);
+
+		// The revealed point starts at pixel (0, 0) and goes to (15, 15).
+		Engine.Press(home);
+		Engine.Frame();
+		Assert.Equal(Clear, ScanMatna.eraseTex.GetPixel(2, 2));
+		Assert.True(Washed(ScanMatna.eraseTex.GetPixel(29, 29)));
+		Assert.NotNull(brush.fillColor.GetComponent<SpriteRenderer>().sprite);
+		for (int i = 1; i <= 3; i++)
+		{
+			Engine.Move(home + new Vector3(0.05f, 0.05f) * i);
+			Engine.Frame();
+		}
 		Assert.Equal(Clear, ScanMatna.eraseTex.GetPixel(15, 15));
 		Assert.Null(brush.fillColor.GetComponent<SpriteRenderer>().sprite);
 		Assert.Equal("ChoiQuet", brush.GetComponent<Animator>().stateName);
 		Assert.Equal(1, brush.change1.state);
 		Release(30);
 		Assert.Equal(0, brush.change2.state);
-		Assert.Equal(new Vector3(-0.1f, -0.4f), brush.transform.position);
+		Assert.Equal(home, brush.transform.position);
 		Assert.Equal("Empty", brush.GetComponent<Animator>().stateName);
 	}
 
