@@ -31,8 +31,7 @@ public class ChangeFair : ItemsPress
 		if(check) {
 			counter++;
 		}
-		// Frame counts, not seconds, so the delay depends on frame rate. check is never cleared,
-		// so both assignments repeat every frame afterwards.
+		// Frame counts, not seconds, so the delay depends on frame rate.
 		if(counter >= 60) {
 			changeEyeRight.state = state;
 			ShowEmily.state[13] = state;
@@ -40,6 +39,8 @@ public class ChangeFair : ItemsPress
 		if(counter >= 140) {
 			changeEyeLeft.state = state;
 			ShowEmily.state[14] = state;
+			counter = 0;
+			check = false;
 		}
 	}
 

@@ -83,10 +83,12 @@ public class DressTests : Scene
 	{
 		var brush = Add<Animator>("Choi");
 		var box = Add<Renderer>("ChoiOnBox");
+		var curly = Add<ChangeFair>("HairCurly");
 		var hair = Add<ChangeFair>("Hair");
 		hair.state = 3;
-		hair.changeEyeRight = States("HairRight");
-		hair.changeEyeLeft = States("HairLeft");
+		curly.state = 5;
+		hair.changeEyeRight = curly.changeEyeRight = States("HairRight");
+		hair.changeEyeLeft = curly.changeEyeLeft = States("HairLeft");
 		Engine.Frame();
 		hair.Pressed();
 		Assert.False(box.enabled);
@@ -101,6 +103,13 @@ public class DressTests : Scene
 		Engine.Frame();
 		Assert.Equal(3, hair.changeEyeLeft.state);
 		Assert.Equal(3, ShowEmily.state[14]);
+
+		// A later choice wins, though its object updates before the first one's.
+		curly.Pressed();
+		Engine.Frame(140);
+		Assert.Equal(new[] { 5, 5 }, ShowEmily.state[13..15]);
+		Assert.Equal(5, hair.changeEyeRight.state);
+		Assert.Equal(5, hair.changeEyeLeft.state);
 	}
 
 	[Fact]
