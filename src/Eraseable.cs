@@ -40,7 +40,7 @@ public class Eraseable : MonoBehaviour {
 		canClear = bo;
 		
 		mou = Camera.main.ScreenToWorldPoint (Input.mousePosition);
-		mou -= gameObject.transform.position;
+		mou = mou - gameObject.transform.position + new Vector3(-0.6f,0.7f,0);
 		// World units become pixels at 100 per unit, with the texture centre as origin; e.g. mou.x
 		// 0.3 on a 200-wide texture gives 30 + 100 - 5 = 125.
 		int xCircle = (int)(mou.x * 100) + eraseTex.width / 2 - 5;
@@ -61,8 +61,8 @@ public class Eraseable : MonoBehaviour {
 	void Update () {
 		if(canClear && !isClear){
 		mou = Camera.main.ScreenToWorldPoint (Input.mousePosition);
-		// The fixed offset shifts the stroke away from the pointer; setCanClear does not apply it,
-		// so the first segment joins two differently offset points.
+		// The fixed offset shifts the stroke away from the pointer; setCanClear applies the same
+		// one, so a stroke starts where it is drawn.
 		mou = mou - gameObject.transform.position + new Vector3(-0.6f,0.7f,0);
 		int xCircle = (int)(mou.x * 100) + eraseTex.width / 2 - 5;
 		int yCircle = (int)(mou.y * 100) + eraseTex.height / 2 - 5;	
@@ -147,11 +147,12 @@ public class Eraseable : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Returns the point on the segment nearest to point. When start equals end the direction is a
-	/// zero-length division, giving NaN.
+	/// Returns the point on the segment nearest to point, or the start when start equals end.
 	/// </summary>
 	static private Vector2 NearestPointStrict(Vector2 lineStart, Vector2 lineEnd, Vector2 point) {
 		var fullVector = lineEnd - lineStart;
+		if (fullVector.sqrMagnitude == 0.0f)
+			return lineStart;
 		var lineDirection = Normalize(fullVector);
 		float closestPoint = Vector2.Dot(point - lineStart, lineDirection) / Vector2.Dot(lineDirection, lineDirection);
 		return lineStart + (Mathf.Clamp(closestPoint, 0.0f, fullVector.magnitude) * lineDirection);

@@ -147,6 +147,8 @@ public abstract class FillColor : MonoBehaviour {
 	
 	static private Vector2 NearestPointStrict(Vector2 lineStart, Vector2 lineEnd, Vector2 point) {
 		var fullVector = lineEnd - lineStart;
+		if (fullVector.sqrMagnitude == 0.0f)
+			return lineStart;
 		var lineDirection = Normalize(fullVector);
 		float closestPoint = Vector2.Dot(point - lineStart, lineDirection) / Vector2.Dot(lineDirection, lineDirection);
 		return lineStart + (Mathf.Clamp(closestPoint, 0.0f, fullVector.magnitude) * lineDirection);

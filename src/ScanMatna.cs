@@ -47,9 +47,9 @@ public class ScanMatna : MonoBehaviour
 	public void setCanClear(bool bo){
 		canClear = bo;
 		Vector3 mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-		mousePos = mousePos - transform.position + new Vector3 (-1.0f, -0.5f, 0);
-		// For example, pointer 0.3 units right of centre on a 400 px texture: (0.3-1.0)*100 + 200
-		// - 10 = 120.
+		mousePos = mousePos - transform.position + new Vector3 (0.2f, 0.5f, 0);
+		// For example, pointer 0.3 units right of centre on a 400 px texture: (0.3+0.2)*100 + 200
+		// - 10 = 240.
 		int x = (int)(mousePos.x*100) + eraseTex.width/2 -10;
 		int y = (int)(mousePos.y*100) + eraseTex.height/2 -10;
 		from.x = x;
@@ -171,6 +171,8 @@ public class ScanMatna : MonoBehaviour
     /// </summary>
     static Vector2 NearestPointStrict(Vector2 lineStart, Vector2 lineEnd, Vector2 point) {
         Vector2 lineDirection = lineEnd - lineStart;
+        if (lineDirection.sqrMagnitude == 0.0f)
+            return lineStart;
         Vector2 lineDirectionNormal = Normalize(lineDirection);
         float closestPoint = Vector2.Dot(point - lineStart, lineDirectionNormal) / Vector2.Dot(lineDirectionNormal, lineDirectionNormal);
 

@@ -57,11 +57,13 @@ public class PaintTests : Scene
 		Release();
 		Assert.Equal("EyeRightAction", soap.animatorEyeRight.stateName);
 
-		// The pointer went from pixel (35, 85) to (135, 85): painted within 31 px, nowhere else.
+		// The pointer went from pixel (35, 85) to (135, 85): painted within 31 px, nowhere else,
+		// not even in the corner (5, 55) of the box round the press.
 		Texture2D painted = FillColor.eraseTex;
 		Assert.Same(painted, face.GetComponent<SpriteRenderer>().sprite.texture);
 		Assert.True(Red(painted.GetPixel(85, 85)) && Red(painted.GetPixel(160, 85)) && Red(painted.GetPixel(85, 114)));
 		Assert.True(Washed(painted.GetPixel(85, 130)) && Washed(painted.GetPixel(175, 85)) && Washed(painted.GetPixel(20, 20)));
+		Assert.True(Washed(painted.GetPixel(5, 55)));
 
 		Engine.Frame(60);
 		Assert.Equal(new Vector3(-0.5f, 0), soap.transform.position);
@@ -148,7 +150,7 @@ public class PaintTests : Scene
 
 		Tap(sponge);
 		Assert.True(Washed(FillColor.eraseTex.GetPixel(45, 45)));
-		Assert.True(Red(FillColor.eraseTex.GetPixel(0, 0)));
+		Assert.True(Red(FillColor.eraseTex.GetPixel(3, 3)));
 		Engine.Frame(10);
 		Assert.Equal(new Vector3(2, -3), cloth.transform.position);
 	}
@@ -207,22 +209,24 @@ public class PaintTests : Scene
 	public void B5_the_brush_reveals_the_cover_along_its_path_animates_while_moved_and_drops_the_overlay_at_clear()
 	{
 		var brush = Mask(Clear);
-		var home = new Vector3(-0.25f, -0.55f);
+		var home = new Vector3(0.045f, -0.255f);
 		brush.transform.position = home;
 		Engine.Frame();
 
-		// The revealed point starts at pixel (0, 0) and goes to (15, 15).
+		// The revealed point stays at pixel (29, 29) for two frames, then goes to (14, 14);
+		// (2, 7) and the box's corner (9, 9), over 21 px from it, stay hidden.
 		Engine.Press(home);
-		Engine.Frame();
-		Assert.Equal(Clear, ScanMatna.eraseTex.GetPixel(2, 2));
-		Assert.True(Washed(ScanMatna.eraseTex.GetPixel(29, 29)));
+		Engine.Frame(2);
+		Assert.True(Washed(ScanMatna.eraseTex.GetPixel(2, 7)));
+		Assert.True(Washed(ScanMatna.eraseTex.GetPixel(9, 9)));
+		Assert.Equal(Clear, ScanMatna.eraseTex.GetPixel(27, 27));
 		Assert.NotNull(brush.fillColor.GetComponent<SpriteRenderer>().sprite);
 		for (int i = 1; i <= 3; i++)
 		{
-			Engine.Move(home + new Vector3(0.05f, 0.05f) * i);
+			Engine.Move(home - new Vector3(0.05f, 0.05f) * i);
 			Engine.Frame();
 		}
-		Assert.Equal(Clear, ScanMatna.eraseTex.GetPixel(15, 15));
+		Assert.Equal(Clear, ScanMatna.eraseTex.GetPixel(14, 14));
 		Assert.Null(brush.fillColor.GetComponent<SpriteRenderer>().sprite);
 		Assert.Equal("ChoiQuet", brush.GetComponent<Animator>().stateName);
 		Assert.Equal(1, brush.change1.state);
@@ -251,8 +255,10 @@ public class PaintTests : Scene
 		hand.change2 = States("Wet2");
 		Engine.Frame();
 
-		// The wiped point goes from pixel (50, 50) to (80, 50).
+		// The wiped point goes from pixel (50, 50) to (80, 50) and stays there a frame; (80, 15)
+		// and the box's corner (89, 59), over 11 px from the stroke, stay red.
 		Engine.PressAndMove(hand.transform.position, hand.transform.position + new Vector3(0.3f, 0), 2);
+		Engine.Frame();
 		Assert.Equal(1, hand.change1.state);
 		Release();
 		Assert.Equal(0, hand.change2.state);
@@ -261,7 +267,7 @@ public class PaintTests : Scene
 			Texture2D copy = layer.GetComponent<SpriteRenderer>().sprite.texture;
 			Assert.NotSame(original, copy);
 			Assert.Equal(new Color(1, 1, 1, 0.002f), copy.GetPixel(65, 50));
-			Assert.True(Red(copy.GetPixel(65, 80)));
+			Assert.True(Red(copy.GetPixel(65, 80)) && Red(copy.GetPixel(89, 59)) && Red(copy.GetPixel(80, 15)));
 		}
 		Assert.True(Red(original.GetPixel(65, 50)));
 		Engine.Frame(30);
