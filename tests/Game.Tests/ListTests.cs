@@ -115,12 +115,12 @@ public class ListTests : Scene
 	{
 		Cam();
 		var bar = Hit(Add<ToolController1>("Bar"), 12, 1);
-		for (int i = 0; i < 3; i++) Make("Tool" + i, new Vector3(2 * i, 0), bar.gameObject);
+		for (int i = 0; i < 3; i++) Make("Tool" + i, new Vector3(2 * i + 1, 0), bar.gameObject);
 		Engine.Frame(13 + 61);
-		Assert.Equal(Vector3.zero, bar.transform.position);
+		Assert.Equal(new Vector3(-1, 0), bar.transform.position);
 
-		float from = 0;
-		foreach (float slot in new[] { -2f, -4f, -4f })
+		float from = -1;
+		foreach (float slot in new[] { -3f, -5f, -5f })
 		{
 			Engine.PressAndMove(Vector3.zero, new Vector3(-1.5f, 0), 3);
 			Assert.Equal(from - 1.5f, bar.transform.position.x, 3);

@@ -154,10 +154,11 @@ public class ToolTests : Scene
 		Tap(lips);
 		Assert.Equal(1, lips.change.state);
 		Assert.True(GameObject.Find("LipsPart").renderer.enabled);
-		Assert.Equal(0, eyes.change.state);
-		Assert.Null(GameObject.Find("EyesPart"));
 		Assert.Equal(0, headAnimator.GetInteger("state"));
 		Assert.Equal(0, headSprite.state);
+		Tap(eyes);
+		Assert.Equal(0, lips.change.state);
+		Assert.Null(GameObject.Find("LipsPart"));
 	}
 
 	[Fact]
