@@ -6,8 +6,8 @@ public class BlearParticle : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		color.a = 1.0f;
 		color = particleSystem.startColor;
+		color.a = 1.0f;
 	}
 	
 	// Update is called once per frame

@@ -30,10 +30,10 @@ public class CanErase2 : MonoBehaviour {
 	{
 		canClear = bo;
 		mou = Camera.main.ScreenToWorldPoint (Input.mousePosition);
-		mou = mou - transform.position + new Vector3(-2.0f, -1.5f, 0);
+		mou = mou - transform.position + new Vector3(-0.3f, -0.5f, 0);
 		
-		// World units times 100 gives pixels, measured from the texture centre. Example: 0.5 units
-		// right on a 400-wide texture gives 50 + 200 - 15 = 235.
+		// World units times 100 gives pixels, measured from the texture centre, with Update's offset.
+		// Example: 0.5 units right on a 400-wide texture gives (0.5 - 0.3) * 100 + 200 - 15 = 205.
 		int mouX = (int)((mou.x) * 100f) + ScanMatna.eraseTex.width / 2 -15;
 		int mouY = (int)((mou.y) * 100f) + ScanMatna.eraseTex.height / 2 - 15;
 		

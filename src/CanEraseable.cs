@@ -28,9 +28,9 @@ public abstract class CanEraseable : MonoBehaviour {
 		mou = mou - transform.position;
 		
 		// 100 pixels per world unit, measured from the texture centre. Example: 0.5 units right on
-		// a 400-wide texture gives 50 + 200 - 15 = 235.
-		int mouX = (int)((mou.x) * 100f) + FillColor.eraseTex.width / 2 -15;
-		int mouY = (int)((mou.y) * 100f) + FillColor.eraseTex.height / 2 - 15;
+		// a 400-wide texture gives 50 + 200 - 25 = 225, the same shift as Update.
+		int mouX = (int)((mou.x) * 100f) + FillColor.eraseTex.width / 2 -25;
+		int mouY = (int)((mou.y) * 100f) + FillColor.eraseTex.height / 2 - 25;
 		
 		from.x = mouX;
 		from.y = mouY;

@@ -9,8 +9,8 @@ public class Change : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		color.a = 0.0f;
 		color = renderer.material.color;
+		color.a = 0.0f;
 	}
 	
 	// Update is called once per frame

@@ -48,7 +48,8 @@ public class ChangeChain : ItemsPress
 		// exact target point.
 		if(this.gameObject.name.Contains("(Clone)") && Vector3.Distance(this.gameObject.transform.position, gameObj.transform.position) < 0.5f) {
 			changeCompoment.state = state;
-			Instantiate(collider, gameObj.transform.position, gameObj.transform.rotation);
+			// This clone goes below, so the spawned effect removes itself after 100 frames.
+			((GameObject)Instantiate(collider, gameObj.transform.position, gameObj.transform.rotation)).AddComponent<DestroyParticle>().counter = 100;
 			check = true;
 			AudioSource.PlayClipAtPoint(colliderSound, transform.position);
 			Destroy(this.gameObject);

@@ -48,6 +48,7 @@ public class ChangeSpriteOfAnimation : MonoBehaviour
 	void OnMouseDown() {
 		check = true;
 		draw.Play(animationName, -1, 0);
+		count = 0;
 		AudioSource.PlayClipAtPoint(choose, transform.position);
 		startPosition = transform.position;
 		changeSprite.state = state;

@@ -68,7 +68,8 @@ public class ChoiQuet : MonoBehaviour
 		transform.position = curPosition;
 		
 		if (Vector3.Distance(transform.position, startPosition) >= 0.2f) {
-			myAnimator.Play("ChoiQuet", -1, 0);
+			// Without a time, a state already playing goes on instead of starting again.
+			myAnimator.Play("ChoiQuet");
 			change1.state = 1;
 			change2.state = 1;
 		}

@@ -73,9 +73,9 @@ public class DuaTrenMat : MonoBehaviour
 		
 		transform.position = curPosition;
 		
-		// Spawns a new DuaChuot at the left eye on every drag frame past 0.1 units, so copies keep
-		// piling up.
-		if (Vector3.Distance(startPosition, transform.position) >= 0.1f) {
+		// Spawns one DuaChuot at the left eye on the first drag frame past 0.1 units; change.state
+		// goes back to 0 when the pad is home again.
+		if (Vector3.Distance(startPosition, transform.position) >= 0.1f && change.state == 0) {
 			change.state = 1;
 			Instantiate(duaChuot, leftEye.transform.position, leftEye.transform.rotation);
 		}

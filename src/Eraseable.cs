@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Wipes a copy of the sprite's texture while the pointer is held, and drops the sprite once
-/// sampled points are all opaque.
+/// sampled points are all wiped.
 /// </summary>
 public class Eraseable : MonoBehaviour {
 	public Texture2D coverTex;
@@ -117,7 +117,7 @@ public class Eraseable : MonoBehaviour {
 
 	/// <summary>
 	/// Samples a 5x5 grid at cell centres; e.g. width 200 gives x = 20, 60, 100, 140, 180. Any
-	/// sample with alpha at most 0.01 keeps the picture unfinished.
+	/// sample with alpha above 0.01, not yet wiped, keeps the picture unfinished.
 	/// </summary>
 	public bool checkClear(){	
 		int loadX = eraseTex.width/5;
@@ -126,7 +126,7 @@ public class Eraseable : MonoBehaviour {
 		isClear = true;
 		for (int i = loadX/2; i < eraseTex.width; i+=loadX){
 			for (int j = loadY/2; j < eraseTex.height; j+=loadY){
-				if(eraseTex.GetPixel(i,j).a<=0.01f){
+				if(eraseTex.GetPixel(i,j).a>0.01f){
 					isClear = false;
 					return false;
 				}

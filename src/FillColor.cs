@@ -112,8 +112,8 @@ public abstract class FillColor : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Any 5x5 sample with nonzero alpha means unfinished; this counts as finished only where those
-	/// cover samples are fully transparent.
+	/// Any 5x5 sample whose alpha differs from coverTex's there is still unpainted, so this counts as
+	/// finished once every sample shows the cover.
 	/// </summary>
 	public bool checkClear(){	
 		
@@ -123,7 +123,7 @@ public abstract class FillColor : MonoBehaviour {
 		isClear = true;
 		for (int i = loadX/2; i < eraseTex.width; i+=loadX){
 			for (int j = loadY/2; j < eraseTex.height; j+=loadY){
-				if(eraseTex.GetPixel(i,j).a!=0){
+				if(eraseTex.GetPixel(i,j).a!=coverTex.GetPixel(i,j).a){
 					isClear = false;
 					return false;
 				}

@@ -62,7 +62,8 @@ public class GMContainer_Scroll_Type_One : MoveAndTouchContainerAbstract {
 	public void initList(){
 		items.Clear();
 		dlength = 0;
-		dheight = 0;
+		// Half a gap back, so gaps fall only between items and the row is centred.
+		dheight = -adjust/2;
 		foreach (Transform child in transform) {
 			if(child.gameObject.activeSelf){
 				foreach (Transform subitem in child) {

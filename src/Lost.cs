@@ -8,9 +8,9 @@ public class Lost : MonoBehaviour {
 	void Start () {
 		shower = GameObject.Find ("Shower");
 
-		color.a = 1.0f;
-
 		color = renderer.material.color;
+
+		color.a = 1.0f;
 	}
 	
 	// Update is called once per frame

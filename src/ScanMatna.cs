@@ -4,7 +4,7 @@ using UnityEngine;
 
 /// <summary>
 /// Shows a nearly transparent overlay and copies coverTex pixels into it along the pointer path,
-/// until all sampled points have alpha 0.
+/// until all sampled points show coverTex.
 /// </summary>
 public class ScanMatna : MonoBehaviour
 {
@@ -128,9 +128,9 @@ public class ScanMatna : MonoBehaviour
 
 
     /// <summary>
-    /// Samples a 5x5 grid at cell centres: for a width of 500, x = 50, 150, ..., 450. Any alpha not
-    /// exactly 0 keeps isClear false. On success the overlay sprite is removed and Update stops
-    /// erasing.
+    /// Samples a 5x5 grid at cell centres: for a width of 500, x = 50, 150, ..., 450. Any alpha that
+    /// differs from coverTex's there keeps isClear false. On success the overlay sprite is removed
+    /// and Update stops erasing.
     /// </summary>
     public bool checkClear() {
 		int angleraserSize = eraseTex.width / 5;
@@ -142,7 +142,7 @@ public class ScanMatna : MonoBehaviour
 	        for (int j = radius / 2; j < eraseTex.height ; j += radius)
 	        {
 		        Color color = eraseTex.GetPixel(i,j);
-                if (color.a != 0f)
+                if (color.a != coverTex.GetPixel(i,j).a)
 		        {
                     isClear = false;
                     return false;

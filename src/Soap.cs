@@ -65,9 +65,8 @@ public class Soap : MonoBehaviour
         Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
         Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + offset;
         transform.position = curPosition;
-        // Compares a world position against the local-space home, so the 0.1 check is only
-        // meaningful when the parent sits at the origin.
-        if (Vector3.Distance(transform.position, startPosition) >= 0.1f)
+        // Measured in local space, like the home it is compared with.
+        if (Vector3.Distance(transform.localPosition, startPosition) >= 0.1f)
         {
             animatorEyeLeft.Play("EyeLeftClose", -1, 0f);
             animatorEyeRight.Play("EyeRightClose", -1, 0f);

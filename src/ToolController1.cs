@@ -29,18 +29,18 @@ public class ToolController1 : MonoBehaviour
             // y chỉ cho bằng parent.y
             pos.z = transform.position.z;
             pos.y = transform.position.y;
-            // Stores the negated position: to centre a child, the bar moves opposite to that
-            // child's offset.
-            tools.Add(-pos);
+            // Stores the negated x at the bar's own y and z: to centre a child, the bar moves
+            // opposite to that child's offset.
+            tools.Add(new Vector3(-pos.x, pos.y, pos.z));
         }
-        // tools is empty until init runs, so a release within the first 0.2 s will index an empty
-        // list.
+        // tools is null until init runs, so okGetTooL ignores a release within the first 0.2 s.
         MoveTo(tools[currentTool]);
     }
     void OnMouseDown()
     {
         // Stops any running snap so the drag starts from where the bar is right now.
         HOTween.Kill(transform);
+        currentPos = transform.position;
         origin = getMousePosition();
         hold = true;
     }
@@ -55,8 +55,7 @@ public class ToolController1 : MonoBehaviour
     {
         if (hold)
         {
-            // currentPos only changes when a tween finishes, so dragging during a snap jumps back
-            // to the last settled slot.
+            // currentPos is where the bar was pressed, also when that stopped a snap midway.
             transform.position = currentPos + Vector3.right * (getMousePosition().x - origin.x);
         }
     }
@@ -68,6 +67,8 @@ public class ToolController1 : MonoBehaviour
 
     public void okGetTooL()
     {
+        if (tools == null)
+            return;
         Vector3 v1 = currentPos;
         Vector3 v2 = transform.position;
         Debug.Log(currentTool);
@@ -130,7 +131,7 @@ public class ToolController1 : MonoBehaviour
     }
     void _EndMove()
     {
-        // Sets the drag anchor only when the tween completes, not when it is killed.
+        // Sets the drag anchor when the tween completes; OnMouseDown sets it when one is killed.
         currentPos = tools[currentTool];
     }
 }

@@ -137,10 +137,17 @@ namespace UnityEngine
 	{
 		readonly System.Collections.Generic.Dictionary<string, int> integers = new System.Collections.Generic.Dictionary<string, int>();
 
-		/// <summary>Host-side: the state last played.</summary>
+		/// <summary>Host-side: the state last played, and the game time it last started from its beginning.</summary>
 		public string stateName { get; private set; }
+		public float playedAt { get; private set; }
 
-		public void Play(string stateName, int layer, float normalizedTime) { this.stateName = stateName; }
+		/// <summary>As in Unity, without a time a state that is already playing goes on.</summary>
+		public void Play(string stateName, int layer = -1, float normalizedTime = float.NegativeInfinity)
+		{
+			if (float.IsNegativeInfinity(normalizedTime) && stateName == this.stateName) return;
+			this.stateName = stateName;
+			playedAt = Time.time;
+		}
 		public void SetInteger(string name, int value) { integers[name] = value; }
 		public int GetInteger(string name) => integers.TryGetValue(name, out int value) ? value : 0;
 	}

@@ -41,6 +41,8 @@ public class DressTests : Scene
 		Engine.Frame(60);
 		Assert.Equal(5, target.state);
 		Assert.Null(GameObject.Find("Chain(Clone)"));
+		Engine.Frame(100);
+		Assert.Null(GameObject.Find("Sparkle(Clone)"));
 	}
 
 	[Fact]

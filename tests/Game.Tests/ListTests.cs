@@ -79,9 +79,9 @@ public class ListTests : Scene
 
 		Engine.Frame(40);
 		Assert.Equal(new Vector3(2, 0), groups[1].transform.position);
-		Assert.Equal(new Vector3(2, 0.5f), eyes[0].getPos());
-		Assert.Equal(new Vector3(2, -0.7f), eyes[1].getPos());
-		Tap(new Vector3(2, -0.7f));
+		Assert.Equal(0.6f, eyes[0].getPos().y, 4);
+		Assert.Equal(-0.6f, eyes[1].getPos().y, 4);
+		Tap(new Vector3(2, -0.6f));
 		Assert.Equal(2, ShowEmily.state[3]);
 	}
 
@@ -114,21 +114,21 @@ public class ListTests : Scene
 	public void L4_the_tool_bar_settles_on_the_first_tool_and_a_swipe_steps_one_tool_clamped_at_the_end()
 	{
 		Cam();
-		var bar = Hit(Add<ToolController1>("Bar"), 12, 1);
-		for (int i = 0; i < 3; i++) Make("Tool" + i, new Vector3(2 * i + 1, 0), bar.gameObject);
+		var bar = Hit(Add<ToolController1>("Bar", new Vector3(0, -4)), 12, 1);
+		for (int i = 0; i < 3; i++) Make("Tool" + i, new Vector3(2 * i + 1, -4), bar.gameObject);
 		Engine.Frame(13 + 61);
-		Assert.Equal(new Vector3(-1, 0), bar.transform.position);
+		Assert.Equal(new Vector3(-1, -4), bar.transform.position);
 
 		float from = -1;
 		foreach (float slot in new[] { -3f, -5f, -5f })
 		{
-			Engine.PressAndMove(Vector3.zero, new Vector3(-1.5f, 0), 3);
+			Engine.PressAndMove(new Vector3(0, -4), new Vector3(-1.5f, -4), 3);
 			Assert.Equal(from - 1.5f, bar.transform.position.x, 3);
 			Engine.Release();
 			Engine.Frame(30);
 			Assert.NotEqual(slot, bar.transform.position.x);
 			Engine.Frame(31);
-			Assert.Equal(new Vector3(from = slot, 0), bar.transform.position);
+			Assert.Equal(new Vector3(from = slot, -4), bar.transform.position);
 		}
 	}
 }

@@ -3,8 +3,6 @@ using Xunit;
 
 public class PaintTests : Scene
 {
-	static readonly Color Clear = new Color(1, 0, 0, 0);
-
 	static bool Red(Color c) => c.r == 1 && c.g == 0 && c.a == 1;
 	static bool Washed(Color c) => c.a == 0.002f;
 
@@ -72,21 +70,14 @@ public class PaintTests : Scene
 	}
 
 	[Fact]
-	public void B1_FillSoapSuds_finishes_only_when_the_painted_samples_are_transparent()
+	public void B1_FillSoapSuds_finishes_once_every_sample_shows_the_opaque_cover()
 	{
 		Cam();
-		var face = Face(50, Clear);
-		Tap(SoapOn(face, new Vector3(0.15f, 0.15f)));
-		Assert.Null(face.GetComponent<SpriteRenderer>().sprite);
-		Assert.NotNull(GameObject.Find("Suds(Clone)"));
-
-		Engine.Reset();
-		Cam();
-		face = Face(50, Color.red);
+		var face = Face(50, Color.red);
 		Tap(SoapOn(face, new Vector3(0.15f, 0.15f)));
 		Assert.True(Red(FillColor.eraseTex.GetPixel(45, 45)));
-		Assert.NotNull(face.GetComponent<SpriteRenderer>().sprite);
-		Assert.Null(GameObject.Find("Suds(Clone)"));
+		Assert.Null(face.GetComponent<SpriteRenderer>().sprite);
+		Assert.NotNull(GameObject.Find("Suds(Clone)"));
 	}
 
 	static Shower ShowerOn(FillSoapSuds face, Vector3 at)
@@ -117,7 +108,7 @@ public class PaintTests : Scene
 		Assert.False(spray.isPlaying);
 		Assert.Equal("EyeLeftAction", shower.animatorEyeLeft.stateName);
 
-		// Washed within 51 px of pixels (65, 85) -> (55, 75) -> (95, 75); the rest of the band stays.
+		// Washed within 51 px of pixels (55, 75) -> (95, 75); the rest of the band stays.
 		Assert.True(Washed(FillColor.eraseTex.GetPixel(75, 75)) && Washed(FillColor.eraseTex.GetPixel(130, 100)));
 		Assert.True(Red(FillColor.eraseTex.GetPixel(160, 85)));
 		Assert.NotNull(face.GetComponent<SpriteRenderer>().sprite);
@@ -130,8 +121,11 @@ public class PaintTests : Scene
 	{
 		Cam();
 		var face = Face(50, Color.red);
-		Tap(SoapOn(face, new Vector3(0.15f, 0.15f)));
-		Tap(ShowerOn(face, new Vector3(2.5f, 4.5f)));
+		var shower = ShowerOn(face, new Vector3(2.5f, 4.5f));
+		Engine.Frame();
+		// Painted everywhere, without the soap's own finish.
+		FillColor.eraseTex.SetPixels(face.coverTex.GetPixels());
+		Tap(shower);
 		Assert.Null(face.GetComponent<SpriteRenderer>().sprite);
 	}
 
@@ -155,12 +149,12 @@ public class PaintTests : Scene
 		Assert.Equal(new Vector3(2, -3), cloth.transform.position);
 	}
 
-	/// <summary>The mask overlay: ScanMatna and CanErase2 on one 30 x 30 sprite, and the brush that reveals it.</summary>
-	static ChoiQuet Mask(Color cover)
+	/// <summary>The mask overlay: ScanMatna and CanErase2 on one square sprite, and the brush that reveals it.</summary>
+	static ChoiQuet Mask(Color cover, int size = 30)
 	{
 		Cam();
 		var mask = Add<SpriteRenderer>("Mask").gameObject.AddComponent<ScanMatna>();
-		mask.coverTex = Tex(30, 30, cover);
+		mask.coverTex = Tex(size, size, cover);
 		mask.gameObject.AddComponent<CanErase2>();
 		var brush = Tool<ChoiQuet>("Choi", new Vector3(-0.1f, -0.4f), 0.2f);
 		brush.fillColor = mask;
@@ -181,18 +175,23 @@ public class PaintTests : Scene
 	[Fact]
 	public void B4_Shower2_washes_the_revealed_mask_along_its_path_and_returns_to_where_it_was_pressed()
 	{
-		var brush = Mask(Color.red);
-		var shower = Shower2On(brush, new Vector3(0.3f, 0.5f));
+		var brush = Mask(Color.red, 200);
+		brush.transform.position = new Vector3(-0.5f, -0.8f);
+		var at = new Vector3(0.395f, 0.455f);
+		var shower = Shower2On(brush, at);
 		Tap(brush);
-		Assert.True(Red(ScanMatna.eraseTex.GetPixel(3, 3)) && Red(ScanMatna.eraseTex.GetPixel(27, 27)));
+		// The brush revealed pixels within 21 px of (60, 60).
+		Assert.True(Red(ScanMatna.eraseTex.GetPixel(60, 60)) && Red(ScanMatna.eraseTex.GetPixel(75, 70)));
 
-		Engine.PressAndMove(new Vector3(0.3f, 0.5f), new Vector3(0.3f, 0.55f), 2);
+		// Washed within 31 px of (94, 81) -> (94, 85); (60, 60) lies on the line towards
+		// (-76, -19), 170 and 100 px off the press, and stays.
+		Engine.PressAndMove(at, at + new Vector3(0, 0.05f), 2);
 		Release();
-		Assert.True(Washed(ScanMatna.eraseTex.GetPixel(5, 5)) && Washed(ScanMatna.eraseTex.GetPixel(5, 25)));
-		Assert.True(Red(ScanMatna.eraseTex.GetPixel(27, 27)));
+		Assert.True(Washed(ScanMatna.eraseTex.GetPixel(75, 70)));
+		Assert.True(Red(ScanMatna.eraseTex.GetPixel(60, 60)));
 		Assert.NotNull(brush.fillColor.GetComponent<SpriteRenderer>().sprite);
 		Engine.Frame(10);
-		Assert.Equal(new Vector3(0.3f, 0.5f), shower.transform.position);
+		Assert.Equal(at, shower.transform.position);
 	}
 
 	[Fact]
@@ -200,7 +199,9 @@ public class PaintTests : Scene
 	{
 		var brush = Mask(Color.red);
 		var shower = Shower2On(brush, new Vector3(2.5f, 4.5f));
-		Tap(brush);
+		Engine.Frame();
+		// Revealed everywhere, without the overlay's own finish.
+		ScanMatna.eraseTex.SetPixels(brush.fillColor.coverTex.GetPixels());
 		Tap(shower);
 		Assert.Null(brush.fillColor.GetComponent<SpriteRenderer>().sprite);
 	}
@@ -208,7 +209,7 @@ public class PaintTests : Scene
 	[Fact]
 	public void B5_the_brush_reveals_the_cover_along_its_path_animates_while_moved_and_drops_the_overlay_at_clear()
 	{
-		var brush = Mask(Clear);
+		var brush = Mask(Color.red);
 		var home = new Vector3(0.045f, -0.255f);
 		brush.transform.position = home;
 		Engine.Frame();
@@ -219,16 +220,20 @@ public class PaintTests : Scene
 		Engine.Frame(2);
 		Assert.True(Washed(ScanMatna.eraseTex.GetPixel(2, 7)));
 		Assert.True(Washed(ScanMatna.eraseTex.GetPixel(9, 9)));
-		Assert.Equal(Clear, ScanMatna.eraseTex.GetPixel(27, 27));
+		Assert.True(Red(ScanMatna.eraseTex.GetPixel(27, 27)));
 		Assert.NotNull(brush.fillColor.GetComponent<SpriteRenderer>().sprite);
 		for (int i = 1; i <= 3; i++)
 		{
 			Engine.Move(home - new Vector3(0.05f, 0.05f) * i);
 			Engine.Frame();
 		}
-		Assert.Equal(Clear, ScanMatna.eraseTex.GetPixel(14, 14));
+		Assert.True(Red(ScanMatna.eraseTex.GetPixel(14, 14)));
 		Assert.Null(brush.fillColor.GetComponent<SpriteRenderer>().sprite);
 		Assert.Equal("ChoiQuet", brush.GetComponent<Animator>().stateName);
+		// Held on past 0.2 units, the brushing goes on instead of starting again.
+		float started = brush.GetComponent<Animator>().playedAt;
+		Engine.Frame();
+		Assert.Equal(started, brush.GetComponent<Animator>().playedAt);
 		Assert.Equal(1, brush.change1.state);
 		Release(30);
 		Assert.Equal(0, brush.change2.state);
@@ -236,23 +241,31 @@ public class PaintTests : Scene
 		Assert.Equal("Empty", brush.GetComponent<Animator>().stateName);
 	}
 
-	[Fact]
-	public void B6_the_hand_wipes_copies_of_both_layers_and_returns()
+	/// <summary>Two red layers of the given size, and the hand that wipes both.</summary>
+	static Tay Hand(int size)
 	{
 		Cam();
 		var layers = new Eraseable[2];
 		for (int i = 0; i < 2; i++)
 		{
 			layers[i] = Add<SpriteRenderer>("Layer" + i).gameObject.AddComponent<Eraseable>();
-			layers[i].GetComponent<SpriteRenderer>().sprite = Sprite(100, 100, Color.red);
-			layers[i].coverTex = Tex(100, 100, Color.white);
+			layers[i].GetComponent<SpriteRenderer>().sprite = Sprite(size, size, Color.red);
+			layers[i].coverTex = Tex(size, size, Color.white);
 		}
-		Texture2D original = layers[0].GetComponent<SpriteRenderer>().sprite.texture;
 		var hand = Tool<Tay>("Tay", new Vector3(0.65f, -0.65f), 0.2f);
 		hand.eraseable1 = layers[0];
 		hand.eraseable2 = layers[1];
 		hand.change1 = States("Wet1");
 		hand.change2 = States("Wet2");
+		return hand;
+	}
+
+	[Fact]
+	public void B6_the_hand_wipes_copies_of_both_layers_and_returns()
+	{
+		var hand = Hand(100);
+		var layers = new[] { hand.eraseable1, hand.eraseable2 };
+		Texture2D original = layers[0].GetComponent<SpriteRenderer>().sprite.texture;
 		Engine.Frame();
 
 		// The wiped point goes from pixel (50, 50) to (80, 50) and stays there a frame; (80, 15)
@@ -273,6 +286,15 @@ public class PaintTests : Scene
 		Engine.Frame(30);
 		Assert.Equal(new Vector3(0.65f, -0.65f), hand.transform.position);
 		Assert.Equal("Empty", hand.myAnimator.stateName);
+	}
+
+	[Fact]
+	public void B6_a_layer_is_dropped_once_every_sample_is_wiped()
+	{
+		var hand = Hand(10);
+		Tap(hand);
+		Assert.Null(hand.eraseable1.GetComponent<SpriteRenderer>().sprite);
+		Assert.Null(hand.eraseable2.GetComponent<SpriteRenderer>().sprite);
 	}
 
 	[Fact]

@@ -102,6 +102,8 @@ public class ToolTests : Scene
 		Assert.Equal(new Vector3(-1, 0), mat.transform.position);
 		var copy = GameObject.Find("Dua(Clone)");
 		Assert.Equal(new Vector3(-1, 0), copy.transform.position);
+		copy.name = "Dua1";
+		Assert.Null(GameObject.Find("Dua(Clone)"));
 		Assert.True(copy.GetComponent<Renderer>().enabled);
 
 		tools.transform.position = Vector3.zero;
