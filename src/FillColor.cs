@@ -9,8 +9,8 @@ public abstract class FillColor : MonoBehaviour {
 	private SpriteRenderer render;
 	
 	/// <summary>
-	/// Static, so every FillColor instance shares one texture and the last one started overwrites
-	/// it.
+	/// Static, so the erasers reach it: each FillColor keeps its own texture in currentTex and
+	/// puts it here when its stroke begins.
 	/// </summary>
 	public static Texture2D eraseTex;
 	
@@ -26,7 +26,7 @@ public abstract class FillColor : MonoBehaviour {
 		render=  gameObject.GetComponent<SpriteRenderer> ();
 			
 		
-		eraseTex = new Texture2D (coverTex.width, coverTex.height);
+		eraseTex = currentTex = new Texture2D (coverTex.width, coverTex.height);
 		
 		// Alpha 0.002 keeps the layer practically invisible until painted.
 		Color d = new Color (1f, 1f, 1f, 0.002f);
@@ -48,6 +48,7 @@ public abstract class FillColor : MonoBehaviour {
 	public void setCanClear(bool bo){
 		
 		canClear = bo;
+		eraseTex = currentTex;
 		
 		Vector3 mou = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 		mou -= gameObject.transform.position;

@@ -24,7 +24,7 @@ public class ScanMatna : MonoBehaviour
 	void Start () {
         render = GetComponent<SpriteRenderer>();
         // Same size as coverTex, because both are read through the same pixel rectangle.
-        eraseTex = new Texture2D(coverTex.width, coverTex.height);
+        eraseTex = currentTex = new Texture2D(coverTex.width, coverTex.height);
         // Almost invisible but not zero alpha, so checkClear never counts untouched pixels as
         // cleared.
         Color preColor = new Color(1f, 1f, 1f, 0.002f);
@@ -46,6 +46,8 @@ public class ScanMatna : MonoBehaviour
 	/// </summary>
 	public void setCanClear(bool bo){
 		canClear = bo;
+		// Each overlay paints its own texture; the static one is where the erasers find it.
+		eraseTex = currentTex;
 		Vector3 mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 		mousePos = mousePos - transform.position + new Vector3 (0.2f, 0.5f, 0);
 		// For example, pointer 0.3 units right of centre on a 400 px texture: (0.3+0.2)*100 + 200

@@ -76,24 +76,22 @@ public class Soap : MonoBehaviour
     void OnTriggerStay2D(Collider2D collider)
     {
         
-        // Plays for contact with any collider, but only leaving "Bot" stops it; the return in
-        // Update stops it too.
+        // Plays for contact with any collider; leaving one stops it, and the return in Update
+        // stops it too.
         particle.Play();
         Debug.Log("sdfsdfbjsd");
     }
     void OnTriggerExit2D(Collider2D collider)
     {
-        if (collider.gameObject.name == "Bot")
-        {
-            particle.Stop();
-        }
+        particle.Stop();
     }
     void OnMouseUp()
     {
         animatorEyeLeft.Play("EyeLeftAction", -1, 0f);
         animatorEyeRight.Play("EyeRightAction", -1, 0f);
         onMove = true;
-        // Unlike the shower, check stays true and the particles keep going until the soap is home.
+        // Unlike the shower, check stays true and the particles keep going until the soap leaves a
+        // trigger or is home.
         fillColor.setCanClear(false);
     }
 }

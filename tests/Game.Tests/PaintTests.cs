@@ -49,9 +49,13 @@ public class PaintTests : Scene
 		Hit(Make("Cheek").transform, 0.2f, 0.2f);
 		var bubbles = soap.GetComponentInChildren<ParticleSystem>();
 		Engine.Frame();
-		Engine.PressAndMove(new Vector3(-0.5f, 0), new Vector3(0.5f, 0), 10);
+		Engine.PressAndMove(new Vector3(-0.5f, 0), Vector3.zero, 5);
 		Assert.Equal("EyeLeftClose", soap.animatorEyeLeft.stateName);
 		Assert.True(bubbles.isPlaying);
+		// Off the cheek, the bubbles stop.
+		Engine.Move(new Vector3(0.5f, 0));
+		Engine.Frame();
+		Assert.False(bubbles.isPlaying);
 		Release();
 		Assert.Equal("EyeRightAction", soap.animatorEyeRight.stateName);
 
