@@ -68,8 +68,9 @@ public class Soap : MonoBehaviour
         // Measured in local space, like the home it is compared with.
         if (Vector3.Distance(transform.localPosition, startPosition) >= 0.1f)
         {
-            animatorEyeLeft.Play("EyeLeftClose", -1, 0f);
-            animatorEyeRight.Play("EyeRightClose", -1, 0f);
+            // Without a time, eyes already closing go on instead of starting again each frame.
+            animatorEyeLeft.Play("EyeLeftClose");
+            animatorEyeRight.Play("EyeRightClose");
             myAnimator.Play("Empty", -1, 0f);
         }
     }

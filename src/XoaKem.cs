@@ -91,8 +91,9 @@ public class XoaKem : MonoBehaviour
                 // correctly.
                 if (Vector3.Distance(transform.position, startPosition) >= 0.1f)
                 {
-                    animatorEyeLeft.Play("EyeLeftClose", -1, 0f);
-                    animatorEyeRight.Play("EyeRightClose", -1, 0f);
+                    // Without a time, eyes already closing go on instead of starting again each frame.
+                    animatorEyeLeft.Play("EyeLeftClose");
+                    animatorEyeRight.Play("EyeRightClose");
                     myAnimator.Play("Empty", -1, 0f);
                     sprite.state = 1;
                 }

@@ -40,9 +40,12 @@ public class ToolTests : Scene
 		Assert.True(remover.particle[1].isPlaying);
 		Assert.False(remover.particle[0].isPlaying);
 		Assert.Equal(1, remover.sprite.state);
+		// Dragged on, the eyes go on closing instead of starting again.
+		float closing = remover.animatorEyeLeft.playedAt;
 		Engine.Move(new Vector3(0, -2));
 		Engine.Frame();
 		Assert.False(remover.particle[1].isPlaying);
+		Assert.Equal(closing, remover.animatorEyeLeft.playedAt);
 
 		Engine.Release();
 		Engine.Frame(60);
