@@ -23,8 +23,8 @@ public class ChoiQuet : MonoBehaviour
 	
 	void Start()
 	{
-		// Overwritten by world position in OnMouseDown, but Update moves in local space, so the
-		// return target only matches when the parent has no offset.
+		// Taken again in OnMouseDown, in local space like Update's return, whatever the parent's
+		// offset.
 		startPosition = transform.localPosition;
 		myAnimator = GetComponent<Animator>();
 	}
@@ -47,7 +47,7 @@ public class ChoiQuet : MonoBehaviour
 	void OnMouseDown()
 	{
 		myAnimator.Play("ChoiQuetScale", -1, 0);
-		startPosition = this.transform.position;
+		startPosition = this.transform.localPosition;
 		// Clearing is allowed only while the brush is held; OnMouseUp turns it off again.
 		fillColor.setCanClear(true);
 		check = true;
@@ -67,7 +67,7 @@ public class ChoiQuet : MonoBehaviour
 		
 		transform.position = curPosition;
 		
-		if (Vector3.Distance(transform.position, startPosition) >= 0.2f) {
+		if (Vector3.Distance(transform.localPosition, startPosition) >= 0.2f) {
 			// Without a time, a state already playing goes on instead of starting again.
 			myAnimator.Play("ChoiQuet");
 			change1.state = 1;

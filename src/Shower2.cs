@@ -72,8 +72,9 @@ public class Shower2 : MonoBehaviour
         if (Vector3.Distance(beginPosition, transform.position) >= 0.1f)
         {
             particle.Play();
-            animatorEyeLeft.Play("EyeLeftClose", -1, 0f);
-            animatorEyeRight.Play("EyeRightClose", -1, 0f);
+            // Without a time, eyes already closing go on instead of starting again each frame.
+            animatorEyeLeft.Play("EyeLeftClose");
+            animatorEyeRight.Play("EyeRightClose");
         }
     }
     void OnMouseUp()

@@ -67,7 +67,8 @@ public class Tay : MonoBehaviour
         transform.position = curPosition;
         if (Vector3.Distance(beginPosition, transform.position) >= 0.1f)
         {
-            myAnimator.Play("Tay", -1, 0f);
+            // Without a time, the wiping already playing goes on instead of starting again.
+            myAnimator.Play("Tay");
             // State 1 shows the wet sprites; state 0 on release turns them back.
             change1.state = 1;
             change2.state = 1;

@@ -119,6 +119,12 @@ public class PaintTests : Scene
 		Assert.NotNull(face.GetComponent<SpriteRenderer>().sprite);
 		Engine.Frame(30);
 		Assert.Equal(new Vector3(-0.2f, 0, -1), shower.transform.position);
+		// Dragged on fast, the eyes go on closing instead of starting again each frame.
+		Engine.PressAndMove(new Vector3(-0.2f, 0), new Vector3(0, 0), 1);
+		float closing = shower.animatorEyeLeft.playedAt;
+		Engine.Move(new Vector3(0.2f, 0));
+		Engine.Frame();
+		Assert.Equal(closing, shower.animatorEyeLeft.playedAt);
 	}
 
 	[Fact]
@@ -201,6 +207,13 @@ public class PaintTests : Scene
 		Assert.NotNull(brush.fillColor.GetComponent<SpriteRenderer>().sprite);
 		Engine.Frame(10);
 		Assert.Equal(at, shower.transform.position);
+		// Dragged fast, the eyes close and go on closing instead of starting again each frame.
+		Engine.PressAndMove(at, at + new Vector3(0.2f, 0), 1);
+		Assert.Equal("EyeLeftClose", shower.animatorEyeLeft.stateName);
+		float closing = shower.animatorEyeLeft.playedAt;
+		Engine.Move(at + new Vector3(0.4f, 0));
+		Engine.Frame();
+		Assert.Equal(closing, shower.animatorEyeLeft.playedAt);
 	}
 
 	[Fact]
@@ -252,6 +265,11 @@ public class PaintTests : Scene
 		Assert.Equal(0, brush.change2.state);
 		Assert.Equal(home, brush.transform.position);
 		Assert.Equal("Empty", brush.GetComponent<Animator>().stateName);
+		// Under a parent off the origin, it comes back to where it was pressed.
+		brush.transform.SetParent(Make("Bar", new Vector3(1, 1)).transform);
+		Engine.PressAndMove(home, home + new Vector3(0.3f, 0), 1);
+		Release(30);
+		Assert.Equal(home, brush.transform.position);
 	}
 
 	/// <summary>Two red layers of the given size, and the hand that wipes both.</summary>
@@ -283,7 +301,13 @@ public class PaintTests : Scene
 
 		// The wiped point goes from pixel (50, 50) to (80, 50) and stays there a frame; (80, 15)
 		// and the box's corner (89, 59), over 11 px from the stroke, stay red.
-		Engine.PressAndMove(hand.transform.position, hand.transform.position + new Vector3(0.3f, 0), 2);
+		// Dragged on, the wiping animation goes on instead of starting again.
+		Vector3 home = hand.transform.position;
+		Engine.PressAndMove(home, home + new Vector3(0.15f, 0), 1);
+		float wiping = hand.myAnimator.playedAt;
+		Engine.Move(home + new Vector3(0.3f, 0));
+		Engine.Frame();
+		Assert.Equal(wiping, hand.myAnimator.playedAt);
 		Engine.Frame();
 		Assert.Equal(1, hand.change1.state);
 		Release();
