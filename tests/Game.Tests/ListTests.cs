@@ -79,8 +79,8 @@ public class ListTests : Scene
 
 		Engine.Frame(40);
 		Assert.Equal(new Vector3(2, 0), groups[1].transform.position);
-		Assert.Equal(0.6f, eyes[0].getPos().y, 4);
-		Assert.Equal(-0.6f, eyes[1].getPos().y, 4);
+		Assert.Equal(new Vector3(2, 0.6f), eyes[0].getPos());
+		Assert.Equal(new Vector3(2, -0.6f), eyes[1].getPos());
 		Tap(new Vector3(2, -0.6f));
 		Assert.Equal(2, ShowEmily.state[3]);
 	}
