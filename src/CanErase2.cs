@@ -132,7 +132,7 @@ public class CanErase2 : MonoBehaviour {
 	
 	/// <summary>
 	/// Samples a 5×5 grid of cell centres. On a 500-wide texture the columns are 50, 150, ... 450.
-	/// Any sample with alpha above 0.01, not yet washed, means not clear. The texture must be at least 5 pixels each
+	/// Any sample with alpha ≤ 0.01 means not clear. The texture must be at least 5 pixels each
 	/// way, or the step is 0 and the loop never ends.
 	/// </summary>
 	public bool checkClear()
@@ -145,7 +145,7 @@ public class CanErase2 : MonoBehaviour {
 		{
 			for(int j = ih/2; j < ScanMatna.eraseTex.height; j += ih)
 			{
-				if(ScanMatna.eraseTex.GetPixel(i,j).a > 0.01f)
+				if(ScanMatna.eraseTex.GetPixel(i,j).a <= 0.01f)
 				{
 					isClear = false;
 					return false;

@@ -130,9 +130,8 @@ public abstract class CanEraseable : MonoBehaviour {
 	
 	
 	/// <summary>
-	/// Samples a 5×5 grid of cell centres, e.g. columns 50 to 450 on a 500-wide texture. Any
-	/// sample with alpha above 0.01, not yet washed, keeps it unfinished. The texture must be at
-	/// least 5 pixels each way, or the step is 0 and the loop never ends.
+	/// Samples a 5×5 grid of cell centres, e.g. columns 50 to 450 on a 500-wide texture. The
+	/// texture must be at least 5 pixels each way, or the step is 0 and the loop never ends.
 	/// </summary>
 	public bool checkClear()
 	{
@@ -144,7 +143,7 @@ public abstract class CanEraseable : MonoBehaviour {
 		{
 			for(int j = ih/2; j < FillColor.eraseTex.height; j += ih)
 			{
-				if(FillColor.eraseTex.GetPixel(i,j).a > 0.01f)
+				if(FillColor.eraseTex.GetPixel(i,j).a <= 0.01f)
 				{
 					isClear = false;
 					return false;

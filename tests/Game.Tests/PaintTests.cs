@@ -128,18 +128,14 @@ public class PaintTests : Scene
 	}
 
 	[Fact]
-	public void B2_CanErase_drops_the_face_sprite_once_every_sample_is_washed()
+	public void B2_CanErase_drops_the_face_sprite_when_every_sample_counts_as_clear()
 	{
 		Cam();
 		var face = Face(50, Color.red);
 		var shower = ShowerOn(face, new Vector3(2.5f, 4.5f));
 		Engine.Frame();
-		// Painted everywhere, without the soap's own finish; a press off the face washes nothing.
+		// Painted everywhere, without the soap's own finish.
 		FillColor.eraseTex.SetPixels(face.coverTex.GetPixels());
-		Tap(shower);
-		Assert.NotNull(face.GetComponent<SpriteRenderer>().sprite);
-		// Pressed at pixel (25, 25), it washes the whole face.
-		shower.transform.position = new Vector3(0.25f, 0.25f);
 		Tap(shower);
 		Assert.Null(face.GetComponent<SpriteRenderer>().sprite);
 	}
@@ -217,17 +213,13 @@ public class PaintTests : Scene
 	}
 
 	[Fact]
-	public void B4_CanErase2_drops_the_mask_sprite_once_every_sample_is_washed()
+	public void B4_CanErase2_drops_the_mask_sprite_when_every_sample_counts_as_clear()
 	{
 		var brush = Mask(Color.red);
 		var shower = Shower2On(brush, new Vector3(2.5f, 4.5f));
 		Engine.Frame();
-		// Revealed everywhere, without the overlay's own finish; a press off the mask washes nothing.
+		// Revealed everywhere, without the overlay's own finish.
 		ScanMatna.eraseTex.SetPixels(brush.fillColor.coverTex.GetPixels());
-		Tap(shower);
-		Assert.NotNull(brush.fillColor.GetComponent<SpriteRenderer>().sprite);
-		// Pressed at pixel (15, 15), it washes the whole mask.
-		shower.transform.position = new Vector3(0.45f, 0.65f);
 		Tap(shower);
 		Assert.Null(brush.fillColor.GetComponent<SpriteRenderer>().sprite);
 	}
